@@ -130,4 +130,20 @@ public class GameTests
         Engine.Frame(0.5f);
         Assert.True(fires.MissionFailed.activeSelf);
     }
+
+    [Fact]
+    public void ParkingMachineStartsAllTenCharactersWalking()
+    {
+        var machine = new GameObject("parking machine").AddComponent<startparkingMachine>();
+        var characters = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            characters[i] = new GameObject("character" + i);
+            characters[i].AddComponent<Animator>();
+            characters[i].AddComponent<MyCharterScript>();
+            typeof(startparkingMachine).GetField(i == 0 ? "cube" : "cube" + i).SetValue(machine, characters[i]);
+        }
+        Engine.Frame(1);
+        Assert.All(characters, character => Assert.True(character.GetComponent<Animator>().GetBool("isWalk")));
+    }
 }
