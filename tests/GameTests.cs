@@ -62,7 +62,7 @@ public class GameTests
     {
         fuelbarController2.speed = 0.021f;
         fuelbarController2.barDisplay = 1f;
-        var bar = Hidden("fuel bar");
+        var bar = new GameObject("fuel bar");
         var controller = bar.AddComponent<fuelbarController2>();
         controller.fuelbar = bar;
         controller.controls = Hidden("controls");
@@ -70,13 +70,14 @@ public class GameTests
         controller.civilian = new GameObject("Model_Prisoner_02");
         controller.Destroypumpcollider = new GameObject("pump collider");
         Engine.Frame(1);
-        Assert.Equal(0.021f, fuelbarController2.speed);
-
-        bar.SetActive(true);
-        Engine.Frame(1);
         Engine.Frame(1);
         Assert.Equal(0.979f, fuelbarController2.barDisplay, 0.0001f);
         Assert.Equal(800 - 400 / 0.979f, GUI.drawn[1].width, 0.01f);
+
+        bar.SetActive(false);
+        Engine.Frame(1);
+        Assert.Equal(0.979f, fuelbarController2.barDisplay, 0.0001f);
+        bar.SetActive(true);
         for (int second = 2; second < 24; second++) Engine.Frame(1);
         Assert.Equal(0.517f, fuelbarController2.barDisplay, 0.0001f);
         Assert.False(controller.controls.activeSelf);
