@@ -20,7 +20,7 @@ public class Fires : MonoBehaviour {
     /// </summary>
     void OnCollisionEnter(Collision car)
     {
-        Explosion.gameObject.transform.position = car.gameObject.transform.position;
+        Explosion.transform.position = car.gameObject.transform.position;
         Destroy(car.gameObject);
         Explosion.SetActive(true);
         GetComponent<AudioSource>().PlayOneShot(ExplosionClip);

@@ -26,7 +26,6 @@ public class GameObject
     public Transform transform = new Transform();
     internal List<Component> components = new List<Component>();
     public GameObject(string name) { this.name = name; Engine.objects.Add(this); }
-    public GameObject gameObject => this;
     public void SetActive(bool value) { activeSelf = value; }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public T AddComponent<T>() where T : Component, new()
