@@ -19,7 +19,6 @@ public class fuelbarController2 : MonoBehaviour
     public GameObject fuelpipe;
     public GameObject fuelbar;
     public GameObject Destroypumpcollider;
-    private bool fuelbarcheck;
 
 
 
@@ -57,15 +56,9 @@ public class fuelbarController2 : MonoBehaviour
                   Destroy(civilian);
             fuelbar.SetActive(false);
             Destroy(Destroypumpcollider);
-            fuelbarcheck = true;
-
-            if (fuelbarcheck == true)
-                {
-                // Reset because the static value would carry to the next stop; speed stays
-                // negative.
-                barDisplay = 1;
-                fuelbarcheck = false;
-                }
+            // Reset because the static value would carry to the next stop; speed stays
+            // negative.
+            barDisplay = 1;
     }
 
   

@@ -20,7 +20,6 @@ public class fuelbarController3 : MonoBehaviour
     public GameObject civilian2;
     public GameObject civilian1;
     public GameObject DestroyTireshopcollider;
-    private bool fuelbarcheck;
 
     public void OnGUI()
     {
@@ -64,13 +63,8 @@ public class fuelbarController3 : MonoBehaviour
 
       
             Destroy(DestroyTireshopcollider);
-            fuelbarcheck = true;
-            if (fuelbarcheck == true)
-            {
-                // Refill the shared static value for the next stop; speed keeps its negative sign.
-                barDisplay = 1;
-                fuelbarcheck = false;
-            }
+            // Refill the shared static value for the next stop; speed keeps its negative sign.
+            barDisplay = 1;
         }
 
        
